@@ -73,6 +73,7 @@ namespace Autodesk.AutoCAD.ApplicationServices
         {
             docs.Remove(d);
             d.Database = null;
+            d.Drawing.Closed = true;
             MdiActiveDocument = docs.LastOrDefault();
             if (DocumentDestroyed != null)
             {

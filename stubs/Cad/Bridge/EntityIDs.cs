@@ -30,7 +30,8 @@ namespace Quatania.CADInterfaceMgd
 
         public Entity Entity { get { return e; } }
 
-        public bool IsValid() { return !e.Erased; }
+        /// <summary>An erased entity keeps a valid handle (it can be restored) until its drawing is closed.</summary>
+        public bool IsValid() { return !e.Owner.Closed; }
 
         public int GetGraphicalType() { return e.GraphicalType; }
 

@@ -44,12 +44,19 @@ namespace CadStubs
         /// <summary>Application name to its values, in order.</summary>
         public readonly Dictionary<string, List<object>> XData = new Dictionary<string, List<object>>(StringComparer.OrdinalIgnoreCase);
         public bool Erased;
+        internal Drawing Owner;
         internal object Id;
 
         public Entity(string type, string layer)
         {
             Type = type;
             Codes[8] = layer;
+        }
+
+        /// <summary>The bridge's handle of this entity.</summary>
+        public Quatania.CADInterfaceMgd.IEntityIDMgd ID
+        {
+            get { return Quatania.CADInterfaceMgd.EntityID.Of(this); }
         }
 
         public string Layer
@@ -104,6 +111,8 @@ namespace CadStubs
     public class Drawing
     {
         public string FileName;
+        /// <summary>True once the document of the drawing is closed.</summary>
+        public bool Closed;
         public readonly List<Layer> Layers = new List<Layer>();
         public readonly List<Entity> Entities = new List<Entity>();
         /// <summary>Raised for every entity added to the drawing after it was loaded.</summary>
@@ -148,6 +157,7 @@ namespace CadStubs
                 e.Handle = (nextHandle++).ToString("X");
             }
             GetOrAddLayer(e.Layer);
+            e.Owner = this;
             Entities.Add(e);
             if (EntityAdded != null)
             {
