@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Runtime.InteropServices;
 using System.Threading;
 using System.Windows.Forms;
 using Autodesk.AutoCAD.ApplicationServices;
@@ -26,9 +27,20 @@ namespace Tests
 
         protected HostTest()
         {
+            // Each test starts from the data folder the build ships.
+            Directory.CreateDirectory(Data);
+            foreach (string f in Directory.GetFiles(Data))
+            {
+                File.Delete(f);
+            }
+            foreach (string f in Directory.GetFiles(Path.Combine(Path.GetDirectoryName(typeof(HostTest).Assembly.Location), "data")))
+            {
+                File.Copy(f, Path.Combine(Data, Path.GetFileName(f)));
+            }
+            // and a project manager of its own (an empty symbol table).
+            Quatania.ProjectManager.CDProjectManager.Inizializza(Data);
             if (ui == null)
             {
-                Directory.CreateDirectory(Data);
                 var ready = new ManualResetEvent(false);
                 var t = new Thread(() => StartHost(ready));
                 t.IsBackground = true;
@@ -53,6 +65,10 @@ namespace Tests
             CommandLine.Out = Console.Out;
             Run(() =>
             {
+                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f != ui).ToList())
+                {
+                    f.Dispose();
+                }
                 foreach (Document d in CadHost.Host.Documents.Cast<Document>().ToList())
                 {
                     CadHost.Host.Documents.Close(d);
@@ -99,6 +115,48 @@ namespace Tests
             {
                 throw new Exception(err.Message, err);
             }
+        }
+
+        /// <summary>Runs a host command, with the lines typed for its prompts and dialogs.</summary>
+        protected static void Do(string command, params string[] typed)
+        {
+            Run(() => host.Execute(command), typed);
+        }
+
+        /// <summary>A control or component of the open windows, by its name.</summary>
+        protected static T Get<T>(string name)
+        {
+            object o = null;
+            Run(() => o = CadHost.Ui.Find(name));
+            return (T)o;
+        }
+
+        [DllImport("libc")]
+        static extern int dup(int fd);
+        [DllImport("libc")]
+        static extern int dup2(int fd, int fd2);
+        [DllImport("libc")]
+        static extern int close(int fd);
+
+        /// <summary>What the native stand-ins print on standard output while the action runs.</summary>
+        protected static string Native(Action a)
+        {
+            string file = Path.Combine(Data, "native.txt");
+            using (FileStream fs = new FileStream(file, FileMode.Create))
+            {
+                int saved = dup(1);
+                dup2((int)fs.SafeFileHandle.DangerousGetHandle(), 1);
+                try
+                {
+                    a();
+                }
+                finally
+                {
+                    dup2(saved, 1);
+                    close(saved);
+                }
+            }
+            return File.ReadAllText(file);
         }
 
         /// <summary>Writes the drawing and opens it in the host as the active document.</summary>

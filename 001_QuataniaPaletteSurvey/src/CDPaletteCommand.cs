@@ -276,7 +276,7 @@ namespace Quatania.PaletteSurvey
             IntPtr MAINhwnd = System.Diagnostics.Process.GetCurrentProcess().MainWindowHandle;
             SetActiveWindow(MAINhwnd);
         }
-        public static void EnableMainWindow(bool enable)
+        public static void EnableMainWindow(bool enable = true)
         {
             IntPtr MAINhwnd = System.Diagnostics.Process.GetCurrentProcess().MainWindowHandle;
             EnableWindow(MAINhwnd, enable);

@@ -356,7 +356,7 @@ namespace Quatania.PaletteSurvey
         {
             if (_parent != null && _parent.Visible)
             {
-                PaletteSetStateConstants newState = e.NewState;
+                StateEventIndex newState = e.NewState;
             }
         }
 

@@ -1,12 +1,16 @@
 // The start: a stand-in for the CAD program that hosts the plug-in. It opens DXF drawings,
-// runs the commands typed on its command line and answers the plug-in's dialogs and prompts
-// from the same input. Plain stand-in of a host, see README.
+// runs the commands typed on its command line (its own, and the plug-in's entry points), sends
+// the plug-in the object events the real host sends, and answers the plug-in's dialogs and
+// prompts from the same input. Plain stand-in of a host, see README.
 using System;
 using System.Collections.Concurrent;
+using System.Globalization;
 using System.Linq;
 using System.Windows.Forms;
 using Autodesk.AutoCAD.ApplicationServices;
 using CadStubs;
+using Quatania.GenericDatoMgd;
+using Quatania.PaletteSurvey;
 using Quatania.ProjectManager;
 
 namespace CadHost
@@ -17,10 +21,19 @@ namespace CadHost
         public readonly BlockingCollection<string> Input = new BlockingCollection<string>();
         readonly Timer timer = new Timer { Interval = 50 };
         Entity lastErased;
+        /// <summary>The CAD command running, whose added entities are reported (event 2); null between commands.</summary>
+        string command;
 
         public Host(string dataFolder)
         {
-            CDProjectManager.Inizializza(dataFolder);
+            if (dataFolder != null)
+            {
+                CDProjectManager.Inizializza(dataFolder);
+            }
+            else
+            {
+                CommandLine.Write("No data folder: the project manager is not initialised.");
+            }
             CommandLine.ReadLine = () => Input.Take();
             // Lines typed while a dialog of the plug-in is open are run from within its loop.
             timer.Tick += (s, e) => RunTyped();
@@ -53,7 +66,14 @@ namespace CadHost
 
         public void Open(string file)
         {
-            Documents.Open(file);
+            Document doc = Documents.Open(file);
+            doc.Drawing.EntityAdded += e =>
+            {
+                if (command != null)
+                {
+                    CDPaletteCommand.UpdateSurvey(e.ID, 2, command);
+                }
+            };
             CommandLine.Write("Opened " + file);
         }
 
@@ -62,7 +82,12 @@ namespace CadHost
         {
             string[] w = line.Trim().Split(new[] { ' ' }, 2);
             string cmd = w[0].ToLower(), arg = w.Length > 1 ? w[1].Trim() : "";
+            if (Ui.Act(cmd, arg))
+            {
+                return true;
+            }
             Document doc = Documents.MdiActiveDocument;
+            command = cmd.ToUpper();
             try
             {
                 switch (cmd)
@@ -80,6 +105,17 @@ namespace CadHost
                     case "list":
                         doc.Drawing.Describe().ForEach(CommandLine.Write);
                         break;
+                    case "windows":
+                        Ui.Windows();
+                        break;
+                    case "point":
+                        // point <layer> <x,y[,z]>
+                        string[] lp = arg.Split(' ');
+                        double[] v = lp[1].Split(',').Select(s => double.Parse(s, CultureInfo.InvariantCulture)).ToArray();
+                        Entity p = new Entity("POINT", lp[0]);
+                        p.Codes[10] = new Point3DMgd(v[0], v[1], v.Length > 2 ? v[2] : 0);
+                        CommandLine.Write("Point " + doc.Drawing.Add(p).Handle);
+                        break;
                     case "erase":
                         Entity e = doc.Drawing.Find(arg);
                         if (e == null || e.Erased)
@@ -90,10 +126,19 @@ namespace CadHost
                         e.Erased = true;
                         lastErased = e;
                         CommandLine.Write("Erased " + e.Handle);
+                        CDPaletteCommand.UpdateSurvey(e.ID, 0, "ERASE");
                         break;
-                    case "click":
-                    case "type":
-                        Dialogs.Answer(cmd, arg);
+                    case "terrain":
+                        CDPaletteCommand.StartTerrain(arg == "" ? 1 : int.Parse(arg));
+                        break;
+                    case "survey":
+                        CDPaletteCommand.StartSurvey(1);
+                        break;
+                    case "cdcontornodtm":
+                        CDPaletteCommand.StartContornoDTM(1);
+                        break;
+                    case "startcdrilievo":
+                        CDPaletteCommand.startCDRilievo();
                         break;
                     default:
                         CommandLine.Write("Unknown command: " + cmd);
@@ -105,6 +150,9 @@ namespace CadHost
                 CommandLine.Write("Error: " + ex.Message);
             }
             RunSent(doc);
+            string ended = command;
+            command = null;
+            CDPaletteCommand.UpdateSurvey(null, 3, ended);
             return true;
         }
 
@@ -118,73 +166,6 @@ namespace CadHost
                     lastErased.Erased = false;
                     CommandLine.Write("Undo: " + lastErased.Handle + " restored");
                     lastErased = null;
-                }
-            }
-        }
-    }
-
-    /// <summary>
-    /// Answers the dialog the plug-in has open: click a button, radio button or check box (by its
-    /// name or text), or type into a text box.
-    /// </summary>
-    public static class Dialogs
-    {
-        public static void Answer(string cmd, string arg)
-        {
-            Form f = Application.OpenForms.Cast<Form>().LastOrDefault(x => x.Modal && x.Visible);
-            if (f == null)
-            {
-                CommandLine.Write("No dialog is open");
-                return;
-            }
-            if (cmd == "click")
-            {
-                ButtonBase b = All(f).OfType<ButtonBase>().FirstOrDefault(x => Same(x.Name, arg) || Same(x.Text.Replace("&", ""), arg));
-                if (b is CheckBox)
-                {
-                    ((CheckBox)b).Checked = !((CheckBox)b).Checked;
-                }
-                else if (b is RadioButton)
-                {
-                    ((RadioButton)b).Checked = true;
-                }
-                else if (b != null)
-                {
-                    ((Button)b).PerformClick();
-                }
-                else
-                {
-                    CommandLine.Write("No button " + arg + " in " + f.Text);
-                }
-                return;
-            }
-            // "type name=text" fills the named box; "type text" the focused or first text box.
-            string[] nv = arg.Split(new[] { '=' }, 2);
-            Control box = nv.Length == 2 ? All(f).FirstOrDefault(x => Same(x.Name, nv[0])) : null;
-            string text = box != null ? nv[1] : arg;
-            box = box ?? All(f).FirstOrDefault(x => x.Focused && (x is TextBoxBase || x is ComboBox))
-                ?? All(f).Where(x => x is TextBoxBase || x is ComboBox).OrderBy(x => x.TabIndex).FirstOrDefault();
-            if (box == null)
-            {
-                CommandLine.Write("No text box in " + f.Text);
-                return;
-            }
-            box.Text = text;
-        }
-
-        static bool Same(string a, string b)
-        {
-            return string.Equals(a, b, StringComparison.OrdinalIgnoreCase);
-        }
-
-        static System.Collections.Generic.IEnumerable<Control> All(Control c)
-        {
-            foreach (Control x in c.Controls)
-            {
-                yield return x;
-                foreach (Control y in All(x))
-                {
-                    yield return y;
                 }
             }
         }

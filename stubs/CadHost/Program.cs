@@ -20,7 +20,6 @@ namespace CadHost
                 Console.Error.WriteLine("usage: CadHost <drawing.dxf> [--data <folder>]");
                 return 2;
             }
-            data = data ?? Path.GetDirectoryName(Path.GetFullPath(dxf));
             Form main = new Form { Text = "CadHost - " + Path.GetFileName(dxf), Width = 640, Height = 480 };
             Host host = new Host(data);
             host.Open(dxf);

@@ -28,6 +28,7 @@ namespace Autodesk.AutoCAD.Windows
         {
             window = new Form { Text = name, Width = 320, Height = 800, ShowInTaskbar = false };
             window.Controls.Add(tabs);
+            window.Disposed += (s, e) => Destroyed();
             // The user's close only hides the window, as a docked palette set does.
             window.FormClosing += (s, e) =>
             {
@@ -48,6 +49,11 @@ namespace Autodesk.AutoCAD.Windows
         public Size Size
         {
             get { return window.Size; }
+        }
+
+        /// <summary>Called once the window is destroyed.</summary>
+        protected virtual void Destroyed()
+        {
         }
 
         /// <summary>Adds a palette as a tab named name.</summary>

@@ -21,8 +21,25 @@ namespace Quatania.CDPalette
 
         public CDPaletteSet(string name) : base(name)
         {
-            GetDwgManager().DocumentBecameCurrent += (s, e) => { if (DwgBecameCurrent != null) DwgBecameCurrent(this, e); };
-            GetDwgManager().DocumentDestroyed += (s, e) => { if (DwgDestroyed != null) DwgDestroyed(this, e); };
+            GetDwgManager().DocumentBecameCurrent += OnDocumentBecameCurrent;
+            GetDwgManager().DocumentDestroyed += OnDocumentDestroyed;
+        }
+
+        void OnDocumentBecameCurrent(object sender, DocumentCollectionEventArgs e)
+        {
+            if (DwgBecameCurrent != null) DwgBecameCurrent(this, e);
+        }
+
+        void OnDocumentDestroyed(object sender, DocumentDestroyedEventArgs e)
+        {
+            if (DwgDestroyed != null) DwgDestroyed(this, e);
+        }
+
+        /// <summary>A destroyed set passes on no more document events.</summary>
+        protected override void Destroyed()
+        {
+            GetDwgManager().DocumentBecameCurrent -= OnDocumentBecameCurrent;
+            GetDwgManager().DocumentDestroyed -= OnDocumentDestroyed;
         }
 
         public DocumentCollection GetDwgManager()

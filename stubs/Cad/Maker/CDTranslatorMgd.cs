@@ -25,6 +25,11 @@ namespace Quatania.CDTranslatorMgd
         public IDizionarioMgd getDizionario(string dllName)
         {
             IDizionarioMgd d;
+            // Before the data folder is known there is no file to read: every key comes back as it is.
+            if (!CDProjectManager.IsCDInizializzato())
+            {
+                return new Dizionario(null);
+            }
             if (!dizionari.TryGetValue(dllName.ToLower(), out d))
             {
                 d = new Dizionario(Path.Combine(CDProjectManager.Utils().GetCDPath(), Path.ChangeExtension(dllName.ToLower(), ".lng")));
@@ -40,7 +45,7 @@ namespace Quatania.CDTranslatorMgd
 
         public Dizionario(string file)
         {
-            if (!File.Exists(file))
+            if (file == null || !File.Exists(file))
             {
                 return;
             }
