@@ -1,3 +1,4 @@
+using Quatania.PaletteSurvey;
 using System;
 using System.Windows.Forms;
 

@@ -1,6 +1,7 @@
 using Autodesk.AutoCAD.ApplicationServices;
 using Autodesk.AutoCAD.DatabaseServices;
 using Autodesk.AutoCAD.EditorInput;
+using Quatania.PaletteSurvey;
 using System;
 using System.Drawing;
 using System.Windows.Forms;

@@ -20,6 +20,7 @@ namespace CadHost
         /// <summary>Typed lines not yet used: commands, and answers to prompts and dialogs.</summary>
         public readonly BlockingCollection<string> Input = new BlockingCollection<string>();
         readonly Timer timer = new Timer { Interval = 50 };
+        readonly Control poster = new Control();
         Entity lastErased;
         /// <summary>The CAD command running, whose added entities are reported (event 2); null between commands.</summary>
         string command;
@@ -35,7 +36,9 @@ namespace CadHost
                 CommandLine.Write("No data folder: the project manager is not initialised.");
             }
             CommandLine.ReadLine = () => Input.Take();
-            // Lines typed while a dialog of the plug-in is open are run from within its loop.
+            // Each typed line is posted to the window thread, so that a line typed while a dialog
+            // of the plug-in is open runs from within the dialog's loop.
+            IntPtr handle = poster.Handle;
             timer.Tick += (s, e) => RunTyped();
             timer.Start();
         }
@@ -54,13 +57,19 @@ namespace CadHost
             }
         }
 
-        /// <summary>Runs the next typed line, if any: one a tick, so that a dialog can answer each.</summary>
-        public void RunTyped()
+        /// <summary>Posts the next typed line, if any: one a tick, so that a dialog can answer each.</summary>
+        void RunTyped()
         {
             string line;
-            if (Input.TryTake(out line) && !Execute(line))
+            if (Input.TryTake(out line))
             {
-                Application.Exit();
+                poster.BeginInvoke(new MethodInvoker(() =>
+                {
+                    if (!Execute(line))
+                    {
+                        Application.Exit();
+                    }
+                }));
             }
         }
 

@@ -20,6 +20,8 @@ namespace CadHost
                 Console.Error.WriteLine("usage: CadHost <drawing.dxf> [--data <folder>]");
                 return 2;
             }
+            // Each line is written at once, also when standard output is a pipe.
+            CadStubs.CommandLine.Out = new StreamWriter(Console.OpenStandardOutput()) { AutoFlush = true };
             Form main = new Form { Text = "CadHost - " + Path.GetFileName(dxf), Width = 640, Height = 480 };
             Host host = new Host(data);
             host.Open(dxf);

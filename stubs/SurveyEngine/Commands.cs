@@ -67,7 +67,7 @@ namespace Quatania.cdrilievo
 
         static string ChiediFile(string filtro)
         {
-            using (OpenFileDialog ofd = new OpenFileDialog { Filter = filtro + "|Tutti i file (*.*)|*.*", RestoreDirectory = true })
+            using (OpenFileDialog ofd = new OpenFileDialog { Filter = filtro + "|Tutti i file (*.*)|*.*", RestoreDirectory = true, InitialDirectory = CDProjectManager.Utils().GetCDPath() })
             {
                 return ofd.ShowDialog() == DialogResult.OK ? ofd.FileName : null;
             }

@@ -15,27 +15,17 @@ namespace Quatania.CDTranslatorMgd
     public class IDizionarioFactoryMgd
     {
         static readonly IDizionarioFactoryMgd factory = new IDizionarioFactoryMgd();
-        readonly Dictionary<string, IDizionarioMgd> dizionari = new Dictionary<string, IDizionarioMgd>();
 
         public static IDizionarioFactoryMgd getFactory()
         {
             return factory;
         }
 
+        /// <summary>The dictionary as the file holds it now; before the data folder is known, an empty one.</summary>
         public IDizionarioMgd getDizionario(string dllName)
         {
-            IDizionarioMgd d;
-            // Before the data folder is known there is no file to read: every key comes back as it is.
-            if (!CDProjectManager.IsCDInizializzato())
-            {
-                return new Dizionario(null);
-            }
-            if (!dizionari.TryGetValue(dllName.ToLower(), out d))
-            {
-                d = new Dizionario(Path.Combine(CDProjectManager.Utils().GetCDPath(), Path.ChangeExtension(dllName.ToLower(), ".lng")));
-                dizionari[dllName.ToLower()] = d;
-            }
-            return d;
+            return new Dizionario(CDProjectManager.IsCDInizializzato()
+                ? Path.Combine(CDProjectManager.Utils().GetCDPath(), Path.ChangeExtension(dllName.ToLower(), ".lng")) : null);
         }
     }
 
