@@ -99,17 +99,19 @@ namespace Tests
             }));
             if (!done.WaitOne(60000))
             {
+                string open = "";
                 while (!done.WaitOne(1000))
                 {
                     ui.Invoke(new MethodInvoker(() =>
                     {
                         foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
                         {
+                            open += " \"" + f.Text + "\"";
                             f.DialogResult = DialogResult.Cancel;
                         }
                     }));
                 }
-                throw new TimeoutException("a dialog was left open");
+                throw new TimeoutException("a dialog was left open:" + open);
             }
             if (err != null)
             {

@@ -21,6 +21,8 @@ namespace CadHost
         public readonly BlockingCollection<string> Input = new BlockingCollection<string>();
         readonly Timer timer = new Timer { Interval = 50 };
         readonly Control poster = new Control();
+        string lastWindows = "";
+        bool posted;
         Entity lastErased;
         /// <summary>The CAD command running, whose added entities are reported (event 2); null between commands.</summary>
         string command;
@@ -57,14 +59,23 @@ namespace CadHost
             }
         }
 
-        /// <summary>Posts the next typed line, if any: one a tick, so that a dialog can answer each.</summary>
+        /// <summary>
+        /// Posts the next typed line, if any, one at a time, and only once the open windows have
+        /// stayed the same for a tick: a line meant for a dialog waits until the one before has
+        /// closed and the dialog is open.
+        /// </summary>
         void RunTyped()
         {
+            string windows = string.Join(",", Application.OpenForms.Cast<Form>().Select(f => f.GetHashCode() + (f.Visible ? "v" : "h")));
+            bool settled = windows == lastWindows && !posted;
+            lastWindows = windows;
             string line;
-            if (Input.TryTake(out line))
+            if (settled && Input.TryTake(out line))
             {
+                posted = true;
                 poster.BeginInvoke(new MethodInvoker(() =>
                 {
+                    posted = false;
                     if (!Execute(line))
                     {
                         Application.Exit();

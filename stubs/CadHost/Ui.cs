@@ -75,6 +75,12 @@ namespace CadHost
             {
                 string tabs = string.Join(", ", All(f).OfType<TabControl>().SelectMany(t => t.TabPages.Cast<TabPage>()).Select(p => p.Text));
                 CommandLine.Write("Window \"" + f.Text + "\" " + (f.Visible ? "shown" : "hidden") + (tabs != "" ? ": " + tabs : ""));
+                // What an open dialog says: its labels, or the text of a message box (Mono draws that itself).
+                FieldInfo message = f.GetType().GetField("msgbox_text", Any);
+                foreach (string text in !f.Modal ? new string[0] : All(f).OfType<Label>().Select(l => l.Text).Concat(message != null ? new[] { (string)message.GetValue(f) } : new string[0]))
+                {
+                    CommandLine.Write("  " + text);
+                }
             }
         }
 

@@ -96,7 +96,7 @@ namespace Quatania.cdrilievo
         public void CdSurveyRinominaCatastale() { NonDisponibile("Cadastral rename"); }
 
         /// <summary>
-        /// Places each station on the known point of the same name and computes its readings
+        /// Places each station (and GPS station) on the known point of the same name and computes its readings
         /// (angles in gon): E = Es + D sinV sinHz, N = Ns + D sinV cosHz, Z = Zs + hs + D cosV - hp.
         /// Refills tablePunti (keeping the points added from the drawing) and the parcel areas.
         /// 1 when done, 0 when a station has no known point.
@@ -124,6 +124,15 @@ namespace Quatania.cdrilievo
                     double hz = l.Reale(25023) * Math.PI / 200, v = l.Reale(25024) * Math.PI / 200, d = l.Reale(25025);
                     punti.Add(ITO_Punto.Crea(l.Nome, es + d * Math.Sin(v) * Math.Sin(hz), ns + d * Math.Sin(v) * Math.Cos(hz),
                         zs + hs + d * Math.Cos(v) - l.Reale(25022), l.Testo(25021), l.Testo(25038)));
+                }
+            }
+            // A GPS station is placed likewise when a known point has its name.
+            foreach (ITO_StazioneGps g in ril.tableStazioniGPS.Di<ITO_StazioneGps>())
+            {
+                ITO_Punto_Noto pn = ril.tablePuntiNoti.Di<ITO_Punto_Noto>().FirstOrDefault(n => n.Nome == g.Nome);
+                if (pn != null)
+                {
+                    punti.Add(ITO_Punto.Crea(g.Nome, pn.Reale(25073), pn.Reale(25074), pn.Reale(25075), g.Testo(25203), g.Testo(25206)));
                 }
             }
             if (m.Count > 0)
