@@ -2010,7 +2010,7 @@ namespace Quatania.PaletteSurvey
                 this.gb_list_elements.Text = diz.TrMsg("Poligonali");
                 string name = "";
                 this.lv_elements.Columns.Add(diz.TrMsg("Note"), this.lv_elements.Width - 5);
-                int i = 0;
+                int i = 1;
                 foreach (IGroupMember m in ril.tablePoligonali)
                 {
                     ITO_Poligonale p = m.getContenuto() as ITO_Poligonale;
@@ -2056,7 +2056,7 @@ namespace Quatania.PaletteSurvey
                 string layer = "";
                 this.lv_elements.Columns.Add(diz.TrMsg("Descrizione"), 100);
                 this.lv_elements.Columns.Add(diz.TrMsg("Layer"), this.lv_elements.Width - 100 - 5);
-                int i = 0;
+                int i = 1;
                 foreach (IGroupMember m in ril.tableLinee)
                 {
                     ITO_Linea l = m.getContenuto() as ITO_Linea;

@@ -30,8 +30,7 @@ namespace CadHost
             if (cmd == "type")
             {
                 string[] nv = arg.Split(new[] { '=' }, 2);
-                object box = nv.Length == 2 ? Find(nv[0]) : null;
-                Type(box ?? FirstTextBox(), box != null ? nv[1] : arg);
+                Type(nv.Length == 2 ? Find(nv[0]) : FirstTextBox(), nv.Length == 2 ? nv[1] : arg);
                 return true;
             }
             object t = Find(w[0]);
