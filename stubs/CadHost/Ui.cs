@@ -123,14 +123,15 @@ namespace CadHost
             Raise(c, "OnMouseDown", new MouseEventArgs(MouseButtons.Right, 1, 1, 1, 0));
         }
 
-        /// <summary>Selects a list item, a tree node, a combo item, or clicks an item of a drop-down menu.</summary>
+        /// <summary>Selects list items, a tree node, a combo item, or clicks an item of a drop-down menu.</summary>
         static void Select(object t, string item)
         {
             if (t is ListView)
             {
+                // Several items of a list are given as a|b|c.
                 foreach (ListViewItem i in ((ListView)t).Items)
                 {
-                    i.Selected = i.Text == item;
+                    i.Selected = item.Split('|').Contains(i.Text);
                 }
             }
             else if (t is TreeView)
