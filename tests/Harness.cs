@@ -24,6 +24,8 @@ namespace Tests
         static CadHost.Host host;
         protected static readonly string Data = Path.Combine(Path.GetTempPath(), "cdtests-" + System.Diagnostics.Process.GetCurrentProcess().Id) + Path.DirectorySeparatorChar;
         protected readonly StringWriter Out = new StringWriter();
+        /// <summary>The culture the test starts in (it flows to what it runs on the window thread).</summary>
+        readonly CultureInfo culture = Thread.CurrentThread.CurrentCulture;
 
         protected HostTest()
         {
@@ -63,6 +65,7 @@ namespace Tests
         public virtual void Dispose()
         {
             CommandLine.Out = Console.Out;
+            Thread.CurrentThread.CurrentCulture = culture;
             Run(() =>
             {
                 foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f != ui).ToList())
@@ -131,6 +134,25 @@ namespace Tests
             object o = null;
             Run(() => o = CadHost.Ui.Find(name));
             return (T)o;
+        }
+
+        /// <summary>CadHost run as a program on the drawing with the arguments and typed input given: what it prints, and its exit code.</summary>
+        protected static string StartHost(Dxf dxf, string args, string typed, out int exit)
+        {
+            string file = Path.Combine(Data, "p.dxf");
+            File.WriteAllText(file, dxf.ToString());
+            var p = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("mono", "\"" + typeof(CadHost.Host).Assembly.Location + "\" \"" + file + "\" " + args)
+            {
+                UseShellExecute = false,
+                RedirectStandardInput = true,
+                RedirectStandardOutput = true
+            });
+            p.StandardInput.Write(typed);
+            p.StandardInput.Close();
+            string o = p.StandardOutput.ReadToEnd();
+            p.WaitForExit();
+            exit = p.ExitCode;
+            return o;
         }
 
         [DllImport("libc")]

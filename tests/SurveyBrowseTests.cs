@@ -36,7 +36,8 @@ namespace Tests
                 new[] { "Lotto - 101", "S1|A", "P1|", "P2|" },
                 new[] { "Punti Noti", "S1|TRIG|alt", "S2||", "G1||" },
                 new[] { "Coordinate", "S1|1000|2000|100|0|0|0", "P2|1010|2000|100.05|0|0|0", "P1|1000|2010|100.05|0|0|0",
-                    "S2|1000|2010|101|0|0|0", "P3|1000|2005|101|0|0|0", "G1|990|1990|99|0|0|0" },
+                    "S2|1000|2010|101|0|0|0", "P3|1000|2005|101|0|0|0", "G1|990|1990|99|0|0|0",
+                    "G2|1000|2000|99.6|0|0|0", "G3|990|1990|99.1|0|0|0" },
             };
             foreach (string[] l in lists)
             {
@@ -129,8 +130,8 @@ namespace Tests
                 "click tsb_close");
             string preview = File.ReadAllText(Path.Combine(Data, "Surveys", "tempDAT.txt"));
             Assert.Contains("9|25128|x|", preview);
-            Assert.Contains("9|25108|100.1833|", preview);
-            Assert.Contains("9|25111|1000,2002.5|", preview);
+            Assert.Contains("9|25108|99.975|", preview);
+            Assert.Contains("9|25111|998.75,2000.625|", preview);
             Assert.Contains("9|26236|" + emp + "|", preview);
             Assert.Equal(preview, File.ReadAllText(dat));
             // The report is wrapped at 70 columns; the census data is written as typed.

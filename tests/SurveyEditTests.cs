@@ -31,6 +31,7 @@ namespace Tests
                 new[] { "Contorni", "Lotto", "tsmi_view_contorno", "GrDraw 1003.3333,2003.3333,0 " },
                 new[] { "S1", "P1", "tsmi_view_lett", "GrDraw 1000,2000,100 1000,2010,100.05 colour 30" },
                 new[] { "Allineamenti", "S1 - P1", "tsmi_view_allineamento", "GrDraw 1000,2000,100 1000,2010,100.05 colour 30" },
+                new[] { "G1", "G2", "tsmi_view_lettGps", "GrDraw 990,1990,99 1000,2000,99.6 colour 30" },
             };
             foreach (string[] z in zooms)
             {
@@ -41,6 +42,11 @@ namespace Tests
                 Assert.Contains("Command: _zoom _w", Out.ToString());
                 Assert.Contains(z[3], Out.ToString());
             }
+            // A parcel from the tree is found by its code, as from the list.
+            Out.GetStringBuilder().Clear();
+            Do("rclick tv_elements Lotto - 101");
+            Do("click tsmi_view_contorno");
+            Assert.Contains("GrDraw 1003.3333,2003.3333,0 ", Out.ToString());
         }
 
         [Fact]
@@ -60,7 +66,7 @@ namespace Tests
             Do("select tv_elements Coordinate");
             Assert.Contains("P4|5|5|0|0|0|0", Rows());
             Assert.Contains("P5|7|7|1|0|0|0", Rows());
-            Assert.Equal(8, Points(d).Length);
+            Assert.Equal(10, Points(d).Length);
             // Known points: picked from the drawing, and read from a TAF file.
             Do("point L0 9,9,0");
             Do("click b_PuntiNoti");
@@ -206,6 +212,7 @@ namespace Tests
             {
                 new[] { "Stazioni", "S2" }, new[] { "S1", "P2" }, new[] { "Stazioni GPS", "G4" }, new[] { "G1", "G3" },
                 new[] { "S1 - P1", "Q1" }, new[] { "Allineamenti", "S1 - P1" }, new[] { "Linee", "Linea_ND_1" }, new[] { "Contorni", "Lotto" },
+                new[] { "Punti Noti", "S2" },
             };
             foreach (string[] k in fromList)
             {
@@ -237,8 +244,8 @@ namespace Tests
             Do("select lv_elements P3");
             Do("rclick lv_elements");
             Do("click tsmi_elimina", "click Yes");
-            Assert.Contains("Survey R1 calculated: 5 points.", Out.ToString());
-            Assert.Equal(5, Points(d).Length);
+            Assert.Contains("Survey R1 calculated: 7 points.", Out.ToString());
+            Assert.Equal(7, Points(d).Length);
             Out.GetStringBuilder().Clear();
             Do("select tv_elements Linee");
             Do("select lv_elements Linea_ND_1");
@@ -281,7 +288,7 @@ namespace Tests
             Assert.Equal(1, Out.ToString().Split('\n').Count(l => l.StartsWith("Point P4 added at")));
             Assert.Contains("Point P4 added at", Get<TextBox>("tb_info").Text);
             Do("select tv_elements Coordinate");
-            Assert.Equal(8, Rows().Length);
+            Assert.Equal(10, Rows().Length);
         }
 
         [Fact]

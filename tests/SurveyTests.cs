@@ -20,7 +20,7 @@ LETTURA 25020=P1 25022=1.5 25023=0 25024=100 25025=10 25021=SPIGOLO 25038=nord
 STAZIONE 25001=S2 25002=1.6
 LETTURA 25020=P3 25022=1.6 25023=200 25024=100 25025=5
 STAZIONE_GPS 25201=G1 25202=1.8 25203=GC
-LETTURA_GPS 25240=G2 25242=1.7 26015=1,1,1 26014=2,2,2
+LETTURA_GPS 25240=G2 25242=1.7 25243=10 25244=10 25245=0.5 26015=1,1,1 26014=2,2,2
 LETTURA_GPS 25240=G3 25242=1.7
 STAZIONE_GPS 25201=G4
 ALLINEAMENTO 25050=S1 25051=P1 25052=al 25053=AC
@@ -90,9 +90,9 @@ PUNTO_NOTO 25070=G1 25073=990 25074=1990 25075=99
         public void InstrumentImportThenCalculateAndDraw()
         {
             Drawing d = OpenDrawn();
-            Assert.Contains("Survey R1 drawn: 6 points, 1 parcels.", Out.ToString());
+            Assert.Contains("Survey R1 drawn: 8 points, 1 parcels.", Out.ToString());
             Assert.Contains("Command: _zoom e", Out.ToString());
-            Assert.Equal(6, Points(d).Length);
+            Assert.Equal(8, Points(d).Length);
             Assert.Equal(1, Points(d).Single(p => (string)p.XData["CD-CIVIL_DESIGN-TOPO"][1] == "S1").XData["CD-CIVIL_DESIGN-TOPO"][2]);
             Assert.Equal("R1", Get<ToolStripLabel>("tsl_nomeRil").Text);
             Assert.Equal("ELABORATO", Get<ToolStripLabel>("tsl_nomeRil").ToolTipText);
@@ -113,9 +113,9 @@ PUNTO_NOTO 25070=G1 25073=990 25074=1990 25075=99
             Assert.Empty(Points(d));
             // Advanced and calculate: the wizard is then off, and the calculation opens directly.
             Do("click b_calcola", "click b_avanzato", "click b_calcola");
-            Assert.Equal(6, Points(d).Length);
+            Assert.Equal(8, Points(d).Length);
             Do("click b_calcola", "click b_calcola");
-            Assert.Equal(6, Points(d).Length);
+            Assert.Equal(8, Points(d).Length);
             Do("click tsb_save");
             Assert.Contains("IMPOSTAZIONI 26237=0", File.ReadAllText(File1));
             // Cancelled, the import dialog leaves the palette empty.

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Linq;
@@ -56,18 +55,8 @@ namespace Tests
         [Fact]
         public void NothingOpensBeforeTheProjectManagerIsInitialised()
         {
-            string dxf = Path.Combine(Data, "p.dxf");
-            File.WriteAllText(dxf, Terrain().ToString());
-            var p = Process.Start(new ProcessStartInfo("mono", "\"" + typeof(CadHost.Host).Assembly.Location + "\" \"" + dxf + "\"")
-            {
-                UseShellExecute = false,
-                RedirectStandardInput = true,
-                RedirectStandardOutput = true
-            });
-            p.StandardInput.Write("terrain 1\nsurvey\nwindows\nquit\n");
-            p.StandardInput.Close();
-            string o = p.StandardOutput.ReadToEnd();
-            p.WaitForExit();
+            int exit;
+            string o = StartHost(Terrain(), "", "terrain 1\nsurvey\nwindows\nquit\n", out exit);
             Assert.Contains("not initialised", o);
             Assert.Contains("Window \"CadHost - p.dxf\" shown", o);
             Assert.DoesNotContain("TERRENO", o);
@@ -86,8 +75,12 @@ namespace Tests
         [Fact]
         public void ScaleMillimetreAndUnitHeightsFollowEachOther()
         {
+            // The boxes are read in the culture they are written in, whatever the user's.
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("it-IT");
             OpenTerrain();
             Assert.Equal("1000", Get<TextBox>("tb_scala").Text);
+            Do("leave tb_hmm");
+            Assert.Equal(1.8, UtilityPQ.GetHmm());
             Do("type tb_scala=500");
             Do("key tb_scala Return");
             Assert.Equal("500", File.ReadAllLines(Path.Combine(Data, "CD-PX.set"))[4]);
@@ -133,8 +126,8 @@ namespace Tests
             Do("click tsm_col_nome", "click Cancel");
             Assert.Null(Block(d, "A1").Attributes.Single(a => a.Tag == "PUNTO1").Rgb);
             Do("click tsm_col_nome", "click OK");
-            Assert.Equal(new[] { 0, 0, 0 }, Block(d, "A1").Attributes.Single(a => a.Tag == "PUNTO1").Rgb);
-            Assert.Null(Block(d, "A1").Attributes.Single(a => a.Tag == "PUNTO0").Rgb);
+            Do("list");
+            Assert.Contains("PUNTO0=\"+\"@10,20,0h1 PUNTO1=\"P1\"@10,20,0h1 rgb=0,0,0 PUNTO4", Out.ToString());
             Do("click tsm_col_all", "click OK");
             Assert.All(Block(d, "A1").Attributes, a => Assert.NotNull(a.Rgb));
             Assert.Null(Block(d, "B2").Attributes.Single().Rgb);
@@ -169,6 +162,8 @@ namespace Tests
         public void RenameChangesThePlanUnlessTheNameIsTaken()
         {
             Drawing d = OpenTerrain();
+            Do("click tsb_renamePQ");
+            Assert.Contains("tsb_renamePQ is disabled or not available", Out.ToString());
             Do("select tscb_pq A1");
             Do("click tsb_renamePQ", "type B2", "click b_ok");
             Assert.NotNull(d.FindLayer("CD-PX-A1-PUNTO"));
@@ -265,7 +260,7 @@ namespace Tests
             Do("click tsmi_creaIsoDem");
             Assert.Equal("2.5", WBTManager.WBT.Wm.ISO_interval);
             Assert.Equal("3", WBTManager.WBT.Wm.ISO_tolerance);
-            Assert.Contains("WBT ISOIPSE: the GIS program is not available", Out.ToString());
+            Assert.Contains("WBT ISOIPSE interval=2.5 smooth=0.25 tolerance=3 folder=" + Data + ": the GIS program is not available", Out.ToString());
         }
 
         [Fact]
@@ -340,6 +335,15 @@ namespace Tests
             Do("click tsb_close");
             Do("windows");
             Assert.Contains("Window \"TERRENO\" hidden", Out.ToString());
+        }
+
+        [Fact]
+        public void ClosedPalettesLeaveTheProgramToEndCleanly()
+        {
+            int exit;
+            string closeTwice = "terrain 1\nclick tsb_close\nterrain 1\nclick tsb_close\nsurvey\nclick tsb_close\nsurvey\n";
+            StartHost(Terrain(), "--data \"" + Data + "\"", closeTwice + closeTwice + "quit\n", out exit);
+            Assert.Equal(0, exit);
         }
     }
 }

@@ -239,7 +239,7 @@ namespace Tests
             Open(new Dxf());
             Run(() => UtilityDTM.CreaIsoFromDem(1.5, 0.5, 2, "DEM-ISO", new TranslationManager()));
             Assert.Equal("1.5", WBTManager.WBT.Wm.ISO_interval);
-            Assert.Contains("WBT ISOIPSE: the GIS program is not available", Out.ToString());
+            Assert.Contains("WBT ISOIPSE interval=1.5", Out.ToString());
         }
     }
 }

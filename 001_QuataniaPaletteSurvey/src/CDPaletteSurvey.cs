@@ -2376,6 +2376,12 @@ namespace Quatania.PaletteSurvey
             }else if (this.tv_elements.SelectedNode.Parent == nodeStazioni || this.tv_elements.SelectedNode.Parent == nodeStazioniGps || this.tv_elements.SelectedNode.Parent == nodeContorni)
             {
                 punto = this.tv_elements.SelectedNode.Text;
+                if (isContorno)
+                {
+                    DatoMgd d = new DatoMgd();
+                    (this.tv_elements.SelectedNode.Tag as ITO_Contorno).getDato(25940, d);  // codice
+                    punto = d.stringa;
+                }
             }
             else return;
             CDPaletteCommand.EnableMainWindow();
@@ -2708,6 +2714,22 @@ namespace Quatania.PaletteSurvey
                         if ((m.getContenuto() as ITO_LetturaGps).isPtrEqual(l))
                         {
                             s.getLettureGps().Remove(m);
+                            break;
+                        }
+                    }
+                }
+            }
+            // punti noti
+            else if (currentNode == nodePuntiNoti && !isTreeViewEl)
+            {
+                for (int i = 0; i < this.lv_elements.SelectedItems.Count; i++)
+                {
+                    ITO_Punto_Noto p = this.lv_elements.SelectedItems[i].Tag as ITO_Punto_Noto;
+                    foreach (IGroupMember m in ril.tablePuntiNoti)
+                    {
+                        if ((m.getContenuto() as ITO_Punto_Noto).isPtrEqual(p))
+                        {
+                            this.ril.tablePuntiNoti.Remove(m);
                             break;
                         }
                     }

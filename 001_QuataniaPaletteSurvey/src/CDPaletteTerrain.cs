@@ -858,7 +858,7 @@ namespace Quatania.PaletteSurvey
                 double val = 0;
                 // Text that does not parse cancels validation, which keeps focus in the box, and
                 // none of the three values changes.
-                if (!double.TryParse((sender as TextBox).Text, out val))
+                if (!double.TryParse((sender as TextBox).Text, System.Globalization.NumberStyles.Float, cu, out val))
                 {
                     e.Cancel = true;
                     return;

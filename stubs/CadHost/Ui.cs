@@ -40,6 +40,13 @@ namespace CadHost
                 return true;
             }
             Control c = t is ToolStripControlHost ? ((ToolStripControlHost)t).Control : t as Control;
+            // A user can neither click nor choose what is disabled or not shown.
+            ToolStripItem ti = t as ToolStripItem;
+            if ((cmd == "click" || cmd == "select") && (ti != null ? !ti.Enabled || !ti.Available : c != null && (!c.Enabled || !c.Visible)))
+            {
+                CommandLine.Write(w[0] + " is disabled or not available");
+                return true;
+            }
             switch (cmd)
             {
                 case "click":
@@ -148,7 +155,13 @@ namespace CadHost
             }
             else if (t is ToolStripDropDownItem)
             {
-                ((ToolStripDropDownItem)t).DropDownItems.Cast<ToolStripItem>().First(x => x.Text == item).PerformClick();
+                ToolStripItem i = ((ToolStripDropDownItem)t).DropDownItems.Cast<ToolStripItem>().First(x => x.Text == item);
+                if (!i.Enabled || !i.Available)
+                {
+                    CommandLine.Write(item + " is disabled or not available");
+                    return;
+                }
+                i.PerformClick();
             }
         }
 

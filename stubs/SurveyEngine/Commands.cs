@@ -126,13 +126,20 @@ namespace Quatania.cdrilievo
                         zs + hs + d * Math.Cos(v) - l.Reale(25022), l.Testo(25021), l.Testo(25038)));
                 }
             }
-            // A GPS station is placed likewise when a known point has its name.
+            // A GPS station is placed likewise when a known point has its name, and each of its
+            // readings at the end of its baseline: E = Es + dE, N = Ns + dN, Z = Zs + hs + dZ - ha.
             foreach (ITO_StazioneGps g in ril.tableStazioniGPS.Di<ITO_StazioneGps>())
             {
                 ITO_Punto_Noto pn = ril.tablePuntiNoti.Di<ITO_Punto_Noto>().FirstOrDefault(n => n.Nome == g.Nome);
                 if (pn != null)
                 {
-                    punti.Add(ITO_Punto.Crea(g.Nome, pn.Reale(25073), pn.Reale(25074), pn.Reale(25075), g.Testo(25203), g.Testo(25206)));
+                    double es = pn.Reale(25073), ns = pn.Reale(25074), zs = pn.Reale(25075);
+                    punti.Add(ITO_Punto.Crea(g.Nome, es, ns, zs, g.Testo(25203), g.Testo(25206)));
+                    foreach (ITO_LetturaGps l in g.getLettureGps().Di<ITO_LetturaGps>())
+                    {
+                        punti.Add(ITO_Punto.Crea(l.Nome, es + l.Reale(25243), ns + l.Reale(25244), zs + g.Reale(25202) + l.Reale(25245) - l.Reale(25242),
+                            l.Testo(25241), l.Testo(25258)));
+                    }
                 }
             }
             if (m.Count > 0)

@@ -89,6 +89,10 @@ namespace CadStubs
             foreach (Attribute a in Attributes)
             {
                 s += " " + a.Tag + "=\"" + a.Value + "\"@" + Format(a.Position) + "h" + Format(a.Height);
+                if (a.Rgb != null)
+                {
+                    s += " rgb=" + string.Join(",", a.Rgb);
+                }
             }
             foreach (var x in XData)
             {

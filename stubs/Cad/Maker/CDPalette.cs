@@ -55,10 +55,15 @@ namespace Quatania.CDPalette
             }
         }
 
-        /// <summary>Takes the palette out of the set; an empty set is hidden.</summary>
+        /// <summary>Takes the palette out of the set and disposes it; an empty set is hidden.</summary>
         public void RemovePalette(string paletteName)
         {
-            tabs.TabPages.RemoveByKey(paletteName);
+            TabPage page = tabs.TabPages[paletteName];
+            if (page != null)
+            {
+                tabs.TabPages.Remove(page);
+                page.Dispose();
+            }
             if (tabs.TabPages.Count == 0)
             {
                 Visible = false;

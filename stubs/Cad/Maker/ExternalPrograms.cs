@@ -14,9 +14,11 @@ namespace WBTManager
     public class WBTSettings
     {
         public string ISO_interval = "", ISO_smooth = "", ISO_tolerance = "", ISO_out = "";
+        public string MainFolder = "";
 
         public void SetMainFolder(string folder)
         {
+            MainFolder = folder;
         }
     }
 
@@ -29,7 +31,8 @@ namespace WBTManager
         public static void Run(WBT_CALC calc)
         {
             Result = 0;
-            CommandLine.Write("WBT " + calc + ": the GIS program is not available (stand-in).");
+            CommandLine.Write("WBT " + calc + " interval=" + Wm.ISO_interval + " smooth=" + Wm.ISO_smooth + " tolerance=" + Wm.ISO_tolerance
+                + " folder=" + Wm.MainFolder + ": the GIS program is not available (stand-in).");
         }
     }
 }
