@@ -3,10 +3,10 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Threading;
 using System.Windows.Forms;
-using Autodesk.AutoCAD.ApplicationServices;
 using CadStubs;
 using Xunit;
 
@@ -72,15 +72,13 @@ namespace Tests
                 {
                     f.Dispose();
                 }
-                foreach (Document d in CadHost.Host.Documents.Cast<Document>().ToList())
+                while (CadHost.Host.Documents.MdiActiveDocument != null)
                 {
-                    CadHost.Host.Documents.Close(d);
+                    CadHost.Host.Documents.Close(CadHost.Host.Documents.MdiActiveDocument);
                 }
             });
             Assert.Empty(host.Input);
         }
-
-        protected static CadHost.Host Host { get { return host; } }
 
         /// <summary>
         /// Runs the action on the window thread, with the lines typed for its prompts and dialogs,
@@ -94,7 +92,10 @@ namespace Tests
             {
                 try
                 {
-                    host.Type(typed);
+                    foreach (string l in typed)
+                    {
+                        host.Input.Add(l);
+                    }
                     a();
                 }
                 catch (Exception ex) { err = ex; }
@@ -128,12 +129,18 @@ namespace Tests
             Run(() => host.Execute(command), typed);
         }
 
-        /// <summary>A control or component of the open windows, by its name.</summary>
+        /// <summary>A control or component of the shown windows, the newest first, by its field name.</summary>
         protected static T Get<T>(string name)
         {
             object o = null;
-            Run(() => o = CadHost.Ui.Find(name));
+            Run(() => o = Application.OpenForms.Cast<Form>().Where(f => f.Visible).Reverse().Select(f => Field(f, name)).FirstOrDefault(x => x != null));
             return (T)o;
+        }
+
+        static object Field(Control c, string name)
+        {
+            FieldInfo f = c.GetType().GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+            return f != null ? f.GetValue(c) : c.Controls.Cast<Control>().Select(x => Field(x, name)).FirstOrDefault(x => x != null);
         }
 
         /// <summary>CadHost run as a program on the drawing with the arguments and typed input given: what it prints, and its exit code.</summary>

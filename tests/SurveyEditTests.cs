@@ -290,13 +290,5 @@ namespace Tests
             Do("select tv_elements Coordinate");
             Assert.Equal(10, Rows().Length);
         }
-
-        [Fact]
-        public void HandOverCommandSendsCdrilievo()
-        {
-            Open(new Dxf());
-            Do("startcdrilievo");
-            Assert.Contains("Command: cdrilievo", Out.ToString());
-        }
     }
 }

@@ -16,11 +16,16 @@ namespace Tests
         {
             return new Dxf().Layer("CD-PX-A1-PUNTO", 1).Layer("CD-PX-A1-S").Layer("CD-PX-A1-N").Layer("CD-PX-A1-Q").Layer("CD-PX-A1-C").Layer("CD-PX-A1-D")
                 .Layer("CD-PX-B2-PUNTO").Layer("CD-PX-B2-S", 7, 1)
-                .Insert("CD-PX-A1-PUNTO", "CD-PX-PUNTO", 10, 20, "PUNTO0=+", "PUNTO1=P1", "PUNTO4=100", "PUNTO5=C", "PUNTO6=N")
+                .Insert("CD-PX-A1-PUNTO", "CD-PX-PUNTO", 10, 20, "PUNTO0=+", "PUNTO1=P1", "PUNTO4=100", "PUNTO5=C", "PUNTO6=N", "ALTRO=x")
                 .Insert("CD-PX-B2-PUNTO", "CD-PX-PUNTO", 0, 0, "PUNTO1=Q1")
                 .Layer("T1-DTM", 5).Layer("T2-DTM", -4).Layer("T1-ISO").Layer("T1-ISO-ELEV")
                 .Face("T1-DTM", 0, 0, 1, 10, 0, 2, 10, 10, 3).Face("T1-DTM", 0, 0, 1, 10, 10, 3, 0, 10, 2)
                 .Poly("T1-ISO", 101, 0, 0, 5, 1, 10, 0).Poly("T1-ISO", 106, 0, 5, 5, 6, 10, 5).Text("T1-ISO-ELEV", "old");
+        }
+
+        static string Rgb(Entity e)
+        {
+            return e.Codes[10201] + "," + e.Codes[10202] + "," + e.Codes[10203];
         }
 
         Drawing OpenTerrain(int activation = 1)
@@ -110,12 +115,23 @@ namespace Tests
             Do("select tscb_pq A1");
             Do("click b_scala");
             Assert.Equal("3.6,3.6,1", Entity.Format(Block(d, "A1").Codes[41]));
+            Assert.All(Block(d, "A1").Attributes, a => Assert.Equal(3.6, a.Height));
+            // The labels go down the right of the point; a tag of its own stays where it was.
+            Assert.Equal(new[] { "10,20,0", "13.6,22.52,0", "13.6,18.2,0", "13.6,13.88,0", "13.6,9.56,0", "10,20,0" },
+                Block(d, "A1").Attributes.Select(a => Entity.Format(a.Position)));
             Assert.Equal("1,1,1", Entity.Format(Block(d, "B2").Codes[41]));
-            Do("select tscb_pq Tutti");
-            Do("click b_scala");
-            Assert.Equal("3.6,3.6,1", Entity.Format(Block(d, "B2").Codes[41]));
             Do("click b_hpnt");
             Assert.Contains("Command: HPNT _p", Out.ToString());
+            // A zero height changes nothing.
+            Do("select tscb_pq Tutti");
+            Do("type tb_hud=0");
+            Do("key tb_hud Return");
+            Do("click b_scala");
+            Assert.Equal("1,1,1", Entity.Format(Block(d, "B2").Codes[41]));
+            Do("type tb_hud=3.6");
+            Do("key tb_hud Return");
+            Do("click b_scala");
+            Assert.Equal("3.6,3.6,1", Entity.Format(Block(d, "B2").Codes[41]));
         }
 
         [Fact]
@@ -129,8 +145,11 @@ namespace Tests
             Do("list");
             Assert.Contains("PUNTO0=\"+\"@10,20,0h1 PUNTO1=\"P1\"@10,20,0h1 rgb=0,0,0 PUNTO4", Out.ToString());
             Do("click tsm_col_all", "click OK");
-            Assert.All(Block(d, "A1").Attributes, a => Assert.NotNull(a.Rgb));
+            Assert.All(Block(d, "A1").Attributes.Where(a => a.Tag != "ALTRO"), a => Assert.NotNull(a.Rgb));
             Assert.Null(Block(d, "B2").Attributes.Single().Rgb);
+            Do("select tscb_pq Tutti");
+            Do("click tsm_col_nome", "click OK");
+            Assert.Equal(new[] { 0, 0, 0 }, Block(d, "B2").Attributes.Single().Rgb);
         }
 
         [Fact]
@@ -140,10 +159,11 @@ namespace Tests
             Do("select tscb_pq A1");
             Do("click tsm_vis_simbolo");
             Assert.Equal(1, d.FindLayer("CD-PX-A1-S").Off);
+            Assert.Equal(1, d.FindLayer("CD-PX-A1-S").Frozen);
             Assert.Equal(0, Get<ToolStripMenuItem>("tsm_vis_simbolo").Tag);
             Assert.Contains("Command: _regen", Out.ToString());
             Do("click tsm_vis_simbolo");
-            Assert.Equal(0, d.FindLayer("CD-PX-A1-S").Off);
+            Assert.Equal(0, d.FindLayer("CD-PX-A1-S").Off + d.FindLayer("CD-PX-A1-S").Frozen);
             Do("click tsm_vis_All");
             Assert.All(new[] { "PUNTO", "S", "N", "Q", "C", "D" }, s => Assert.Equal(1, d.FindLayer("CD-PX-A1-" + s).Off));
             Assert.Equal(0, d.FindLayer("CD-PX-B2-PUNTO").Off);
@@ -164,13 +184,15 @@ namespace Tests
             Drawing d = OpenTerrain();
             Do("click tsb_renamePQ");
             Assert.Contains("tsb_renamePQ is disabled or not available", Out.ToString());
-            Do("select tscb_pq A1");
-            Do("click tsb_renamePQ", "type B2", "click b_ok");
-            Assert.NotNull(d.FindLayer("CD-PX-A1-PUNTO"));
+            Do("select tscb_pq B2");
+            Do("click tsb_renamePQ", "type A1", "click b_ok");
+            Assert.NotNull(d.FindLayer("CD-PX-B2-PUNTO"));
             Do("click tsb_renamePQ", "type Z9", "click b_ok");
-            Assert.Null(d.FindLayer("CD-PX-A1-PUNTO"));
-            Assert.Equal(new[] { "PUNTO", "S", "N", "Q", "C", "D" }.Length, d.Layers.Count(l => l.Name.StartsWith("CD-PX-Z9-")));
-            Assert.Equal(new object[] { "Tutti", "Z9", "B2" }, Get<ToolStripComboBox>("tscb_pq").Items.Cast<object>());
+            Assert.Null(d.FindLayer("CD-PX-B2-PUNTO"));
+            // Only the layers the plan has are renamed, with their entities.
+            Assert.Equal(new[] { "CD-PX-Z9-PUNTO", "CD-PX-Z9-S" }, d.Layers.Where(l => l.Name.StartsWith("CD-PX-Z9-")).Select(l => l.Name).OrderBy(n => n));
+            Assert.Single(On(d, "CD-PX-Z9-PUNTO"));
+            Assert.Equal(new object[] { "Tutti", "A1", "Z9" }, Get<ToolStripComboBox>("tscb_pq").Items.Cast<object>());
         }
 
         [Fact]
@@ -233,9 +255,15 @@ namespace Tests
         [Fact]
         public void DtmBoundaryRunsFromTheMenuAndFromItsCommand()
         {
-            Drawing d = OpenTerrain();
+            // A quad beside the two triangles, and a text that is not a face.
+            Drawing d = Open(Terrain().Face("T1-DTM", 10, 0, 2, 20, 0, 2, 20, 10, 2, 10, 10, 3).Text("T1-DTM", "x"));
+            Do("terrain 1");
             Do("click cms_contornoDTM");
-            Assert.Equal(5, On(d, "T1-DTM_BoundPoly").Single().Vertexes.Count);
+            Entity border = On(d, "T1-DTM_BoundPoly").Single();
+            Assert.Equal("LWPOLYLINE", border.Type);
+            Assert.Equal(1, border.Codes[62]);
+            Assert.Equal(new[] { "0,0", "0,10", "10,0", "10,10", "20,0", "20,10" }, border.Vertexes.Select(v => v.x + "," + v.y).Distinct().OrderBy(s => s));
+            Assert.Equal(7, border.Vertexes.Count);
             Do("cdcontornodtm");
             Assert.Equal(2, On(d, "T1-DTM_BoundPoly").Length);
         }
@@ -258,25 +286,29 @@ namespace Tests
             Assert.Empty(On(d, "T1-ISO"));
             Assert.Empty(On(d, "T1-ISO-ELEV"));
             Do("click tsmi_creaIsoDem");
-            Assert.Equal("2.5", WBTManager.WBT.Wm.ISO_interval);
-            Assert.Equal("3", WBTManager.WBT.Wm.ISO_tolerance);
             Assert.Contains("WBT ISOIPSE interval=2.5 smooth=0.25 tolerance=3 folder=" + Data + ": the GIS program is not available", Out.ToString());
         }
 
         [Fact]
         public void ContoursAreLabelledColouredAndDeleted()
         {
-            Drawing d = OpenTerrain();
+            // Two more contours, of two vertexes, which get no label.
+            Drawing d = Open(Terrain().Poly("T1-ISO", 126, 0, 0, 1, 1).Poly("T1-ISO", 161, 0, 0, 1, 1));
+            Do("terrain 1");
             Do("click tsmi_quota_curve");
             Assert.Equal(new[] { "101", "106" }, On(d, "T1-ISO-ELEV").Select(t => (string)t.Codes[10500]));
             Do("click tsmi_colora_curve", "click b_ok");
-            // The lowest curve takes the first colour of the scale, the highest the last.
-            Assert.Equal(255, On(d, "T1-ISO")[0].Codes[10203]);
-            Assert.Equal(0, On(d, "T1-ISO")[1].Codes[10203]);
-            IsoColors saved = (IsoColors)ObjectSerializer.ReadXML(new IsoColors(), Path.Combine(Data, "CDIsoColors.set"));
+            // 101 takes the first colour of the scale, 161 the last, 126 halfway between the third and the fourth.
+            Assert.Equal(new[] { "255,0,255", "0,255,127", "255,0,0" }, new[] { 0, 2, 3 }.Select(i => Rgb(On(d, "T1-ISO")[i])));
+            string file = Path.Combine(Data, "CDIsoColors.set");
+            IsoColors saved = (IsoColors)ObjectSerializer.ReadXML(new IsoColors(), file);
             Assert.Equal(new[] { 255, 0, 0 }, saved.C7);
+            // Principal lines: the spacing is 5 (101 to 106), and every fifth step above 101 is principal.
+            ObjectSerializer.WriteXML(new IsoColors { Csec = new[] { 1, 2, 3 } }, file);
+            Do("click tsmi_colora_curve", "click rb2", "click b_ok");
+            Assert.Equal(new[] { "255,255,0", "1,2,3", "255,255,0", "1,2,3" }, On(d, "T1-ISO").Select(Rgb));
             Do("click tsmi_eliminaIso", "click No");
-            Assert.Equal(2, On(d, "T1-ISO").Length);
+            Assert.Equal(4, On(d, "T1-ISO").Length);
             Do("click tsmi_eliminaIso", "click Yes");
             Assert.Empty(On(d, "T1-ISO"));
         }
@@ -317,8 +349,15 @@ namespace Tests
         public void TwoPointInfoAsksForTwoPoints()
         {
             Drawing d = OpenTerrain();
-            Do("click cms_info2p", "0,0", "10,5");
-            Assert.Contains("DX = 10.000", Out.ToString());
+            Do("click cms_info2p", "0,0,0", "-4,2,1");
+            Assert.Contains("DX = -4.000, DY = 2.000, DZ = 1.000", Out.ToString());
+            Assert.Contains("Pend2D[%] = 50", Out.ToString());
+            Entity t = On(d, "CD-PENDENZA").Single();
+            Assert.Equal("TEXT", t.Type);
+            Assert.StartsWith("P = 50", (string)t.Codes[10500]);
+            Assert.Equal("-2,1.2,0", Entity.Format(t.Codes[10]));
+            // A cancelled pick draws nothing.
+            Do("click cms_info2p", "");
             Assert.Single(On(d, "CD-PENDENZA"));
         }
 

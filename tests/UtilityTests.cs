@@ -57,44 +57,6 @@ namespace Tests
         }
 
         [Fact]
-        public void SizeScalesThePlanBlocksAndLaysOutTheirAttributes()
-        {
-            Drawing d = Open(Plans());
-            int n = 0;
-            Run(() => n = UtilityPQ.EditPuntiCD(PQ_EDIT_TYPE.SIZE, "A1", 2.0));
-            Entity a1 = On(d, "CD-PX-A1-PUNTO").Single(), c3 = On(d, "CD-PX-C3-PUNTO").Single();
-            Assert.Equal(6, n);
-            Assert.Equal("2,2,1", Entity.Format(a1.Codes[41]));
-            Assert.All(a1.Attributes, a => Assert.Equal(2.0, a.Height));
-            var pos = a1.Attributes.ToDictionary(a => a.Tag, a => Entity.Format(a.Position));
-            Assert.Equal("10,20,0", pos["PUNTO0"]);
-            Assert.Equal("12,21.4,0", pos["PUNTO1"]);
-            Assert.Equal("12,19,0", pos["PUNTO4"]);
-            Assert.Equal("12,16.6,0", pos["PUNTO5"]);
-            Assert.Equal("12,14.2,0", pos["PUNTO6"]);
-            Assert.Equal("10,20,0", pos["ALTRO"]);
-            Assert.Equal("1,1,1", Entity.Format(c3.Codes[41]));
-            // A zero height changes nothing.
-            Run(() => n = UtilityPQ.EditPuntiCD(PQ_EDIT_TYPE.SIZE, "", 0));
-            Assert.Equal(-1, n);
-            Assert.Equal("1,1,1", Entity.Format(c3.Codes[41]));
-        }
-
-        [Fact]
-        public void ColourAndVisibilityGoToTheAttributeAndTheLayer()
-        {
-            Drawing d = Open(Plans());
-            Run(() => UtilityPQ.EditPuntiCD(PQ_EDIT_TYPE.COLOR, "", 1, 10, 20, 30, true, "PUNTO1"));
-            Assert.Equal(new[] { 10, 20, 30 }, On(d, "CD-PX-C3-PUNTO").Single().Attributes.Single().Rgb);
-            Assert.Null(On(d, "CD-PX-A1-PUNTO").Single().Attributes.First(a => a.Tag == "PUNTO0").Rgb);
-            Run(() => UtilityPQ.EditPuntiCD(PQ_EDIT_TYPE.VISIBLE, "A1", 1, visible: false, attrib: "S"));
-            Assert.Equal(1, d.FindLayer("CD-PX-A1-S").Off);
-            Assert.Equal(1, d.FindLayer("CD-PX-A1-S").Frozen);
-            Run(() => UtilityPQ.EditPuntiCD(PQ_EDIT_TYPE.VISIBLE, "A1", 1, visible: true, attrib: "S"));
-            Assert.Equal(0, d.FindLayer("CD-PX-A1-S").Off + d.FindLayer("CD-PX-A1-S").Frozen);
-        }
-
-        [Fact]
         public void LayerStateReadsBothFlagsButOnlyTheFirstForPunto()
         {
             Open(Plans());
@@ -104,34 +66,6 @@ namespace Tests
             Assert.Equal(new[] { true, true, false, true, true, false }, new[] { p, s, n, q, c, dd });
             Run(() => UtilityPQ.LayersStatePQ("C3", ref p, ref s, ref n, ref q, ref c, ref dd));
             Assert.False(p);
-        }
-
-        [Fact]
-        public void RenameMovesTheExistingLayersAndTheirEntities()
-        {
-            Drawing d = Open(Plans());
-            Run(() => UtilityPQ.ReanamePQ("A1", "Z9"));
-            Assert.NotNull(d.FindLayer("CD-PX-Z9-PUNTO"));
-            Assert.NotNull(d.FindLayer("CD-PX-Z9-N"));
-            Assert.Null(d.FindLayer("CD-PX-A1-S"));
-            Assert.Null(d.FindLayer("CD-PX-Z9-Q"));
-            Assert.Single(On(d, "CD-PX-Z9-PUNTO"));
-        }
-
-        [Fact]
-        public void TwoPointInfoPrintsTheDifferencesAndLabelsTheSlope()
-        {
-            Drawing d = Open(new Dxf());
-            var diz = new TranslationManager();
-            Run(() => UtilityPQ.Info2P(diz), "0,0,0", "-4,2,1");
-            Assert.Contains("Pend2D[%] = 50", Out.ToString());
-            Entity t = On(d, "CD-PENDENZA").Single();
-            Assert.Equal("TEXT", t.Type);
-            Assert.StartsWith("P = 50", (string)t.Codes[10500]);
-            Assert.Equal("-2,1.2,0", Entity.Format(t.Codes[10]));
-            // A cancelled pick draws nothing.
-            Run(() => UtilityPQ.Info2P(diz), "");
-            Assert.Single(On(d, "CD-PENDENZA"));
         }
     }
 
@@ -218,28 +152,6 @@ namespace Tests
             Assert.Equal(2.5, labels[1].Codes[40]);
             Run(() => UtilityDTM.DeleteIsoipse("T1-ISO"));
             Assert.DoesNotContain(d.Live, e => e.Layer.StartsWith("T1-ISO"));
-        }
-
-        [Fact]
-        public void DtmBoundaryIsTracedAroundTheSelectedFaces()
-        {
-            Drawing d = Open(Mesh());
-            Run(() => UtilityDTM.ContornoDTM(new TranslationManager()));
-            Entity border = On(d, "T1-DTM_BoundPoly").Single();
-            Assert.Equal("LWPOLYLINE", border.Type);
-            Assert.Equal(1, border.Codes[62]);
-            var corners = border.Vertexes.Select(v => v.x + "," + v.y).Distinct().OrderBy(s => s).ToArray();
-            Assert.Equal(new[] { "0,0", "0,10", "10,0", "10,10", "20,0", "20,10" }, corners);
-            Assert.Equal(7, border.Vertexes.Count);
-        }
-
-        [Fact]
-        public void ContoursFromDemReachTheGisProgram()
-        {
-            Open(new Dxf());
-            Run(() => UtilityDTM.CreaIsoFromDem(1.5, 0.5, 2, "DEM-ISO", new TranslationManager()));
-            Assert.Equal("1.5", WBTManager.WBT.Wm.ISO_interval);
-            Assert.Contains("WBT ISOIPSE interval=1.5", Out.ToString());
         }
     }
 }

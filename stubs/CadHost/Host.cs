@@ -50,15 +50,6 @@ namespace CadHost
             get { return Autodesk.AutoCAD.ApplicationServices.Core.Application.DocumentManager; }
         }
 
-        /// <summary>Typed lines to be used, in order, by the next prompts or dialogs.</summary>
-        public void Type(params string[] lines)
-        {
-            foreach (string l in lines)
-            {
-                Input.Add(l);
-            }
-        }
-
         /// <summary>
         /// Posts the next typed line, if any, one at a time, and only once the open windows have
         /// stayed the same for a tick: a line meant for a dialog waits until the one before has

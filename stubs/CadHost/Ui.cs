@@ -204,7 +204,7 @@ namespace CadHost
         }
 
         /// <summary>A control or component by its name (the designer's field name), else a button or menu item by its text.</summary>
-        public static object Find(string key)
+        static object Find(string key)
         {
             foreach (Form f in Roots())
             {

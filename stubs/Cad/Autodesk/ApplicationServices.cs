@@ -2,7 +2,6 @@
 // the open documents, each loaded from a DXF file, and the document events. Plain stand-in of a
 // host, see README. Only the types the plug-in names are declared here.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using Autodesk.AutoCAD.DatabaseServices;
@@ -38,7 +37,7 @@ namespace Autodesk.AutoCAD.ApplicationServices
         }
     }
 
-    public class DocumentCollection : IEnumerable
+    public class DocumentCollection
     {
         readonly List<Document> docs = new List<Document>();
         Document active;
@@ -80,8 +79,6 @@ namespace Autodesk.AutoCAD.ApplicationServices
                 DocumentDestroyed(this, new DocumentDestroyedEventArgs(d.Name));
             }
         }
-
-        public IEnumerator GetEnumerator() { return docs.GetEnumerator(); }
     }
 
     public class DocumentCollectionEventArgs : EventArgs

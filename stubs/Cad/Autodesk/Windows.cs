@@ -15,7 +15,6 @@ namespace Autodesk.AutoCAD.Windows
 
     public class PaletteSetStateEventArgs : EventArgs
     {
-        public PaletteSetStateEventArgs(StateEventIndex newState) { NewState = newState; }
         public StateEventIndex NewState { get; private set; }
     }
 

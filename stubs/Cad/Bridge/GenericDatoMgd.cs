@@ -18,11 +18,6 @@ namespace Quatania.GenericDatoMgd
             y = _y;
             z = _z;
         }
-
-        public override string ToString()
-        {
-            return string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0},{1},{2}", x, y, z);
-        }
     }
 
     /// <summary>

@@ -114,7 +114,6 @@ namespace CadStubs
 
     public class Drawing
     {
-        public string FileName;
         /// <summary>True once the document of the drawing is closed.</summary>
         public bool Closed;
         public readonly List<Layer> Layers = new List<Layer>();
@@ -184,7 +183,7 @@ namespace CadStubs
         /// </summary>
         public static Drawing Load(string path)
         {
-            var d = new Drawing { FileName = path };
+            var d = new Drawing();
             string[] lines = File.ReadAllLines(path);
             var pairs = new List<KeyValuePair<int, string>>();
             for (int i = 0; i + 1 < lines.Length; i += 2)
