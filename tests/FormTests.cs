@@ -1,8 +1,5 @@
 using System.Linq;
 using System.Windows.Forms;
-using CadStubs;
-using Quatania.CADFactoryMgd;
-using Quatania.CADInterfaceMgd;
 using Quatania.PaletteSurvey;
 using Xunit;
 

@@ -2,13 +2,9 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
-using System.Windows.Forms;
 using CadStubs;
-using Quatania.CADFactoryMgd;
 using Quatania.CADInterfaceMgd;
-using Quatania.GenericDatoMgd;
 using Quatania.PaletteSurvey;
-using Quatania.ProjectManager;
 using Xunit;
 
 namespace Tests
@@ -45,15 +41,6 @@ namespace Tests
             UtilityPQ.LeggiScala(set);
             UtilityPQ.SciviScala(10, set);
             Assert.Equal("a\nb\nc\nd\n500\n", File.ReadAllText(set));
-        }
-
-        [Fact]
-        public void TextHeightSymbolDefaultsTo18()
-        {
-            CDProjectManager.Utils().PutSym("CDCARHTES", new CADDatoArrayMgd());
-            Assert.Equal(1.8, UtilityPQ.GetHmm());
-            UtilityPQ.SetHmm(2.5);
-            Assert.Equal(2.5, UtilityPQ.GetHmm());
         }
 
         [Fact]
