@@ -40,11 +40,8 @@ namespace CadHost
                 return true;
             }
             Control c = t is ToolStripControlHost ? ((ToolStripControlHost)t).Control : t as Control;
-            // A user can neither click nor choose what is disabled or not shown.
-            ToolStripItem ti = t as ToolStripItem;
-            if ((cmd == "click" || cmd == "select") && (ti != null ? !ti.Enabled || !ti.Available : c != null && (!c.Enabled || !c.Visible)))
+            if ((cmd == "click" || cmd == "select") && Refused(t, w[0]))
             {
-                CommandLine.Write(w[0] + " is disabled or not available");
                 return true;
             }
             switch (cmd)
@@ -88,6 +85,19 @@ namespace CadHost
                     CommandLine.Write("  " + text);
                 }
             }
+        }
+
+        /// <summary>True, and says so, for a target that is disabled or not shown.</summary>
+        static bool Refused(object t, string name)
+        {
+            ToolStripItem ti = t as ToolStripItem;
+            Control c = t as Control;
+            if (ti != null ? ti.Enabled && ti.Available : c == null || c.Enabled && c.Visible)
+            {
+                return false;
+            }
+            CommandLine.Write(name + " is disabled or not available");
+            return true;
         }
 
         static void Click(object t)
@@ -156,12 +166,10 @@ namespace CadHost
             else if (t is ToolStripDropDownItem)
             {
                 ToolStripItem i = ((ToolStripDropDownItem)t).DropDownItems.Cast<ToolStripItem>().First(x => x.Text == item);
-                if (!i.Enabled || !i.Available)
+                if (!Refused(i, item))
                 {
-                    CommandLine.Write(item + " is disabled or not available");
-                    return;
+                    i.PerformClick();
                 }
-                i.PerformClick();
             }
         }
 
