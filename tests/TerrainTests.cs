@@ -104,6 +104,8 @@ namespace Tests
             Do("leave tb_scala");
             Assert.Contains("tb_scala keeps the focus", Out.ToString());
             Assert.Equal("500", File.ReadAllLines(Path.Combine(Data, "CD-PX.set"))[4]);
+            // So is the contour interval: the shown 1.0 is one metre.
+            Assert.Contains(" eq=1 ", Native(() => Do("click tsmi_creaIso")));
         }
 
         [Fact]

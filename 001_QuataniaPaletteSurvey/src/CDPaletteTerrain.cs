@@ -1494,7 +1494,7 @@ namespace Quatania.PaletteSurvey
             double eq = 0;
             // An equidistance that does not parse shows a 2 s tooltip and stops before anything is
             // deleted or drawn.
-            if (!double.TryParse(tb_eq.Text, out eq))
+            if (!double.TryParse(tb_eq.Text, System.Globalization.NumberStyles.Float, cu, out eq))
             {
                 this.tt.Show(diz.TrMsg("Valore di equidistanza non valido!"), tb_eq, 2000);
                 return;

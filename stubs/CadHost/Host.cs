@@ -4,6 +4,7 @@
 // prompts from the same input. Plain stand-in of a host, see README.
 using System;
 using System.Collections.Concurrent;
+using System.Diagnostics;
 using System.Globalization;
 using System.Linq;
 using System.Windows.Forms;
@@ -22,7 +23,7 @@ namespace CadHost
         readonly Timer timer = new Timer { Interval = 50 };
         readonly Control poster = new Control();
         string lastWindows = "";
-        bool posted;
+        bool posted, quitting;
         Entity lastErased;
         /// <summary>The CAD command running, whose added entities are reported (event 2); null between commands.</summary>
         string command;
@@ -57,6 +58,11 @@ namespace CadHost
         /// </summary>
         void RunTyped()
         {
+            if (quitting)
+            {
+                Quit();
+                return;
+            }
             string windows = string.Join(",", Application.OpenForms.Cast<Form>().Select(f => f.GetHashCode() + (f.Visible ? "v" : "h")));
             bool settled = windows == lastWindows && !posted;
             lastWindows = windows;
@@ -69,9 +75,27 @@ namespace CadHost
                     posted = false;
                     if (!Execute(line))
                     {
-                        Application.Exit();
+                        Quit();
                     }
                 }));
+            }
+        }
+
+        /// <summary>
+        /// Closes the open dialogs and, once their loops have ended, leaves the main loop: an exit
+        /// asked from within a dialog's loop would end only that loop.
+        /// </summary>
+        void Quit()
+        {
+            quitting = true;
+            Form[] dialogs = Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToArray();
+            foreach (Form f in dialogs)
+            {
+                f.Close();
+            }
+            if (dialogs.Length == 0 && new StackTrace().GetFrames().Count(f => f.GetMethod().Name == "RunLoop") == 1)
+            {
+                Application.Exit();
             }
         }
 
