@@ -24,6 +24,7 @@ namespace CadHost
         readonly Control poster = new Control();
         string lastWindows = "";
         bool posted, quitting;
+        int quitTicks;
         Entity lastErased;
         /// <summary>The CAD command running, whose added entities are reported (event 2); null between commands.</summary>
         string command;
@@ -83,12 +84,26 @@ namespace CadHost
 
         /// <summary>
         /// Closes the open dialogs and, once their loops have ended, leaves the main loop: an exit
-        /// asked from within a dialog's loop would end only that loop.
+        /// asked from within a dialog's loop would end only that loop. A dialog still open a second
+        /// later refuses to close: the host says so and ends all the same.
         /// </summary>
         void Quit()
         {
             quitting = true;
             Form[] dialogs = Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToArray();
+            if (dialogs.Length > 0 && ++quitTicks > 20)
+            {
+                foreach (Form f in dialogs)
+                {
+                    CommandLine.Write("Window \"" + f.Text + "\" refuses to close");
+                }
+                // Disposed here: Mono's finalizers, run at the exit, can fail disposing their tool strips.
+                foreach (Form f in Application.OpenForms.Cast<Form>().Reverse().ToArray())
+                {
+                    f.Dispose();
+                }
+                Environment.Exit(0);
+            }
             foreach (Form f in dialogs)
             {
                 f.Close();

@@ -53,7 +53,7 @@ namespace CadHost
                     Rclick(c, rest);
                     break;
                 case "select":
-                    Select(t, rest);
+                    Select(t, w[0], rest);
                     break;
                 case "key":
                     Raise(c, "OnKeyDown", new KeyEventArgs((Keys)Enum.Parse(typeof(Keys), rest, true)));
@@ -140,9 +140,23 @@ namespace CadHost
             Raise(c, "OnMouseDown", new MouseEventArgs(MouseButtons.Right, 1, 1, 1, 0));
         }
 
-        /// <summary>Selects list items, a tree node, a combo item, or clicks an item of a drop-down menu.</summary>
-        static void Select(object t, string item)
+        /// <summary>
+        /// Selects list items, a tree node, a combo item, or clicks an item of a drop-down menu; an
+        /// item that is not there is refused, and nothing changes.
+        /// </summary>
+        static void Select(object t, string name, string item)
         {
+            IEnumerable<string> texts = t is ListView ? ((ListView)t).Items.Cast<ListViewItem>().Select(i => i.Text)
+                : t is TreeView ? Nodes(((TreeView)t).Nodes).Select(n => n.Text)
+                : t is ComboBox ? ((ComboBox)t).Items.Cast<object>().Select(i => i.ToString())
+                : t is ToolStripComboBox ? ((ToolStripComboBox)t).Items.Cast<object>().Select(i => i.ToString())
+                : t is ToolStripDropDownItem ? ((ToolStripDropDownItem)t).DropDownItems.Cast<ToolStripItem>().Select(i => i.Text)
+                : null;
+            if (texts != null && (t is ListView ? item.Split('|') : new[] { item }).Except(texts).Any())
+            {
+                CommandLine.Write(name + " has no item " + item);
+                return;
+            }
             if (t is ListView)
             {
                 // Several items of a list are given as a|b|c.
