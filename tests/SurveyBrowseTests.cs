@@ -65,8 +65,7 @@ namespace Tests
             Do("rclick lv_elements");
             Do("click tsmi_details", "type 25002=1.7", "click chiudi");
             Assert.Equal("S1|1.7|ST|nota", Rows()[0]);
-            // From the tree: the station of a list of readings.
-            Do("select tv_elements S2");
+            // From the tree: the station of a list of readings, the node right-clicked.
             Do("rclick tv_elements S2");
             Do("click tsmi_details", "type 25002=1.9", "click chiudi");
             Do("select tv_elements Stazioni");
@@ -89,6 +88,13 @@ namespace Tests
                 Do("click tsmi_details", "windows", "click chiudi");
             }
             Assert.Equal(14, Out.ToString().Split('\n').Count(l => l.StartsWith("Window") && l.Contains("\" shown") && !l.Contains("RILIEVO") && !l.Contains("CadHost")));
+            // A double click opens the row's element, also after a menu of the tree.
+            Do("select tv_elements S1");
+            Do("rclick tv_elements S1");
+            Do("select lv_elements P1");
+            Out.GetStringBuilder().Clear();
+            Do("dclick lv_elements", "windows", "click chiudi");
+            Assert.Contains("Window \"LETTURA P1\" shown", Out.ToString());
             // Coordinates open read-only.
             Do("select tv_elements Coordinate");
             Do("select lv_elements P1");
@@ -140,6 +146,12 @@ namespace Tests
             Assert.All(rel, l => Assert.True(l.Length <= 70));
             Assert.Equal(new[] { longText }, File.ReadAllLines(Path.Combine(Data, "R1.cen")));
             Assert.Contains("9|26239|R1.rel|", preview);
+            // Reports written with CR LF keep their lines.
+            File.WriteAllText(Path.Combine(Data, "R1.rel"), "uno\r\ndue");
+            File.WriteAllText(Path.Combine(Data, "R1.cen"), "tre\r\nquattro");
+            Do("click tsb_pregeo", "click b26239", "click ok", "click b26240", "click ok", "click tsb_close");
+            Assert.Equal(new[] { "uno", "due" }, File.ReadAllLines(Path.Combine(Data, "R1.rel")));
+            Assert.Equal(new[] { "tre", "quattro" }, File.ReadAllLines(Path.Combine(Data, "R1.cen")));
         }
     }
 }

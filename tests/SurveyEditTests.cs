@@ -282,6 +282,8 @@ namespace Tests
             Do("point CD-PX-R1-PUNTO 3,3,0");
             Assert.DoesNotContain("Point P4 added", Out.ToString());
             Do("click ck_din");
+            // A non-deferred event may come with no object.
+            Run(() => Quatania.PaletteSurvey.CDPaletteCommand.UpdateSurvey(null, 4, ""));
             Do("point CD-PX-R1-PUNTO 4,4,0");
             Do("point L0 5,5,0");
             Do("list");

@@ -53,6 +53,8 @@ namespace Tests
             Assert.Equal(ComboBoxStyle.DropDownList, Get<ComboBox>("cb_layerDTM").DropDownStyle);
             Assert.Equal(new object[] { "TERRENO", "T1", "T2" }, Get<ComboBox>("cb_dtmIso").Items.Cast<object>());
             Assert.False(Get<ToolStripMenuItem>("cms_forodtm").Visible);
+            Open(Terrain());
+            Assert.Equal(new object[] { "TERRENO", "T1", "T2" }, Get<ComboBox>("cb_dtmIso").Items.Cast<object>());
             Do("terrain 4");
             Assert.NotEqual(0, Get<TableLayoutPanel>("tlp_utilita").RowStyles[2].Height);
         }
@@ -313,6 +315,10 @@ namespace Tests
             Assert.Equal(4, On(d, "T1-ISO").Length);
             Do("click tsmi_eliminaIso", "click Yes");
             Assert.Empty(On(d, "T1-ISO"));
+            // A spacing of 0.2: 101 is five steps above 100.
+            d = Open(new Dxf().Layer("T1-ISO").Poly("T1-ISO", 100, 0, 0, 1, 1).Poly("T1-ISO", 100.2, 0, 0, 1, 1).Poly("T1-ISO", 101, 0, 0, 1, 1));
+            Do("click tsmi_colora_curve", "click rb2", "click b_ok");
+            Assert.Equal(new[] { "255,255,0", "1,2,3", "255,255,0" }, On(d, "T1-ISO").Select(Rgb));
         }
 
         [Fact]

@@ -34,6 +34,7 @@ namespace Tests
             string set = Path.Combine(Data, "CD-PX.set");
             File.WriteAllText(set, "a\nb\nc\nd\n500\n500\ng\nh\n");
             Assert.Equal(500, UtilityPQ.LeggiScala(set));
+            Assert.Equal(1000, UtilityPQ.LeggiScala(Path.Combine(Data, "none.set")));
             UtilityPQ.SciviScala(2000, set);
             Assert.Equal(new[] { "a", "b", "c", "d", "2000", "2000", "g", "h" }, File.ReadAllLines(set));
             // A file of fewer than eight lines is left as it is.
@@ -138,7 +139,11 @@ namespace Tests
             Assert.Equal(2 * System.Math.PI + System.Math.Atan2(-1, 5), (double)labels[0].Codes[50], 6);
             Assert.Equal(2.5, labels[1].Codes[40]);
             Run(() => UtilityDTM.DeleteIsoipse("T1-ISO"));
-            Assert.DoesNotContain(d.Live, e => e.Layer.StartsWith("T1-ISO"));
+            // Only the polylines and the texts of the labels' layers go.
+            Assert.Equal("kept", d.Live.Single(e => e.Layer.StartsWith("T1-ISO")).Codes[10500]);
+            // A text alone is no contour.
+            Run(() => UtilityDTM.SelectIsoipse("T1-ISO", ref ids, out qmin, out qmax));
+            Assert.Equal(0, qmax);
         }
     }
 }

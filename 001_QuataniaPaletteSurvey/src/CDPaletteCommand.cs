@@ -174,7 +174,7 @@ namespace Quatania.PaletteSurvey
             if (idMgd != null && !idMgd.IsValid() && evento < 3){
                 return;
             }
-            if (idMgd == null && evento < 3){
+            if (idMgd == null && evento != 3){
                 return;
             }
             TranslationManager manager = new TranslationManager();
@@ -230,8 +230,6 @@ namespace Quatania.PaletteSurvey
                 return;
             }
 
-            // The id can still be null here for event 4, where GetLayer would be called on a null
-            // reference.
             string layerRil = "";
             bool is_punto_ril_dtm = false;
             idMgd.GetLayer(ref layerRil);

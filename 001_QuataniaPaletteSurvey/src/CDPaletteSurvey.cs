@@ -338,6 +338,7 @@ namespace Quatania.PaletteSurvey
         /// </summary>
         private void _parent_DwgDestroyed(object sender, DocumentDestroyedEventArgs e)
         {
+            if (this.paletteRemoved) return;
             if (_parent != null)
             {
                 if (_parent.GetDwgManager().MdiActiveDocument == null)
@@ -696,6 +697,7 @@ namespace Quatania.PaletteSurvey
             else
             {
                 this.lv_elements.ContextMenuStrip = null;
+                this.tv_elements.ContextMenuStrip = null;
             }
             // A middle double click is forwarded to the double-click handler, which zooms to the
             // selected element.
@@ -705,8 +707,9 @@ namespace Quatania.PaletteSurvey
             }
         }
         /// <summary>
-        /// Only child nodes get a menu; top-level nodes return without one. The menu handlers then
-        /// read tv_elements.SelectedNode and currentNode, not e.Node.
+        /// Only child nodes get a menu; top-level nodes return without one. The clicked node is
+        /// selected before the menu shows, as its handlers read tv_elements.SelectedNode and
+        /// currentNode.
         /// </summary>
         private void Tv_elements_NodeMouseClick(object sender, TreeNodeMouseClickEventArgs e)
         {
@@ -753,6 +756,7 @@ namespace Quatania.PaletteSurvey
                 {
                     return;
                 }
+                this.tv_elements.SelectedNode = e.Node;
                 this.tv_elements.ContextMenuStrip = cms_list;
                 this.lv_elements.ContextMenuStrip = null;
                 this.cms_list.Show(this.tv_elements, e.X, e.Y);
@@ -3372,7 +3376,7 @@ namespace Quatania.PaletteSurvey
             // b_PuntiNoti
             // 
             this.tableLP.SetColumnSpan(this.b_PuntiNoti, 2);
-            this.b_PuntiNoti.ContextMenuStrip = this.cms_list;
+            this.b_PuntiNoti.ContextMenuStrip = this.cms_addpunti;
             this.b_PuntiNoti.Dock = DockStyle.Fill;
             this.b_PuntiNoti.FlatStyle = FlatStyle.Flat;
             this.b_PuntiNoti.Font = new Font("Microsoft Sans Serif", 11F, FontStyle.Bold, GraphicsUnit.Pixel, ((byte)(0)));

@@ -372,11 +372,13 @@ namespace Quatania.PaletteSurvey
             if (_parent != null)
             {
                 _parent.Visible = true;
-                // The set and DTM lists are reloaded only when the new document is the active one.
+                // The set and DTM lists are reloaded only when the new document is the active one,
+                // the DTM lists only in the full panel, as the reduced one keeps its "TERRENO" entry.
                 if (dwg.IsActive)
                 {
                     UpdatePianiQuotati();
-                    UpdateLayDTM();
+                    if (full)
+                        UpdateLayDTM();
                 }
             }
         }

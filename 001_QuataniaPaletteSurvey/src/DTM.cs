@@ -184,10 +184,12 @@ namespace Quatania.PaletteSurvey
                         j++;
                     }
                 }
-                // Min and Max throw on an empty list, which happens if the selection finds
-                // entities but none of them is a polyline.
-                qmin = allQ.Min();
-                qmax = allQ.Max();
+                // Both stay 0 when the selection finds entities but none of them is a polyline.
+                if (allQ.Count > 0)
+                {
+                    qmin = allQ.Min();
+                    qmax = allQ.Max();
+                }
             }
         }
 
@@ -219,8 +221,6 @@ namespace Quatania.PaletteSurvey
             {
                 foreach (CADDatoArrayMgd.CADDato dato in res)
                 {
-                    entityUtilsMgd.EraseEntity(dato.GetEntityID());
-
                     var id = dato.GetEntityID();
                     if(id.GetGraphicalType() == (int) GraphicalTypeMgd.Polyline)
                     {
@@ -257,7 +257,7 @@ namespace Quatania.PaletteSurvey
             ILayerIDMgd layerid = null;
             if (tableUtilsMgd.FindLayerByName(out layerid, layer, null) <= 0)
             {
-                // This early return skips the LockCurDoc(false) call at the end of the method.
+                CADFactoryMgd.CADFactory.GetGeneralUtils().LockCurDoc(false);
                 return false;
             }
             else
@@ -292,7 +292,7 @@ namespace Quatania.PaletteSurvey
         }
         /// <summary>
         /// Reads the layer's RGB from the same channel codes AddLayer writes. Returns
-        /// Color.Transparent when the layer is missing, and that return skips the unlock.
+        /// Color.Transparent when the layer is missing.
         /// </summary>
         public static Color GetLayerColor(string layer)
         {
@@ -304,6 +304,7 @@ namespace Quatania.PaletteSurvey
             ILayerIDMgd layerid = null;
             if (tableUtilsMgd.FindLayerByName(out layerid, layer, null) <= 0)
             {
+                CADFactoryMgd.CADFactory.GetGeneralUtils().LockCurDoc(false);
                 return col;
             }
             else
@@ -357,9 +358,8 @@ namespace Quatania.PaletteSurvey
                 id.GetVertexes(verties);
                 if(verties.GetCount() == 0)
                 {
-                    // A polyline with no vertices ends the whole method, so later polylines get no
-                    // label and the document stays locked.
-                    return;
+                    // A polyline with no vertices gets no label; the later ones still do.
+                    continue;
                 }
                 var vers = verties[0].GetArray();
                 var nVers = vers.GetCount();

@@ -215,7 +215,8 @@ namespace Quatania.PaletteSurvey
                 IEntityIDMgd entID = pr.Key;
                 // Example: qmin=100, deltaV=5, N=5. A level of 125 gives Q=5 and r=0, so it gets
                 // the principal colour. A level of 110 gives Q=2, so it gets the secondary colour.
-                int Q = (int)((pr.Value - qmin) / deltaV);
+                // Rounded, as a spacing such as 0.2 divides a little below the whole step.
+                int Q = (int)Math.Round((pr.Value - qmin) / deltaV);
                 int r = 0;
                 Math.DivRem(Q, N, out r);
                 Color col;
@@ -250,8 +251,8 @@ namespace Quatania.PaletteSurvey
                 entID.GetDato(outDati);
                 // This maps qmin..qmax onto 0..600, with a stop every 100. Example: qmin=0,
                 // qmax=60, level 25 gives i=250. That is halfway between the third colour (200)
-                // and the fourth (300).
-                int i = (int)((outDati[0].GetDouble() - qmin) * ncolor * 6 / (qmax - qmin));
+                // and the fourth (300). With a single level every line takes the first colour.
+                int i = qmax > qmin ? (int)((outDati[0].GetDouble() - qmin) * ncolor * 6 / (qmax - qmin)) : 0;
                 Color col = getColor(i, ncolor);
                 CADDatoArrayMgd outDati1 = new CADDatoArrayMgd();
                 outDati1.Add(10201, (int)col.R);

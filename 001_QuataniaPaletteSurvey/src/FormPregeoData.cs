@@ -42,6 +42,7 @@ namespace Quatania.PaletteSurvey
             sc2.Panel1.Controls.Add(dictionaryPregeo);
             // Every edit to a Pregeo field regenerates the preview.
             rilievo_corrente.datiPregeo.DatoChanged += new CDFoundationMix.DatoEventHandler(DatiPregeo_DatoChanged);
+            FormClosed += delegate { rilievo_corrente.datiPregeo.DatoChanged -= DatiPregeo_DatoChanged; };
 
 
             rilievo_corrente.rilievo.ConvToPregeoInternal("");
@@ -112,7 +113,7 @@ namespace Quatania.PaletteSurvey
                             ofd.Filter = "Emp (*.emp)|*.emp";
                         ofd.RestoreDirectory = true;
                         if (ofd.ShowDialog() != DialogResult.OK)
-                            return;
+                            break;
                         e.Dato.stringa = ofd.FileName;
                         break;
                     }
@@ -170,7 +171,7 @@ namespace Quatania.PaletteSurvey
                                 // wrapping.
                                 StreamWriter sw = new StreamWriter(Path.GetDirectoryName(rilievo_corrente.fileName) + "\\" + e.Dato.stringa);
                                 char[] separator = { '\r', '\n' };
-                                string[] rows = FormRel.TextRelazione.Split(separator);
+                                string[] rows = FormRel.TextRelazione.Replace("\r\n", "\n").Split(separator);
 
                                 foreach (string line in rows)
                                 {
@@ -198,7 +199,9 @@ namespace Quatania.PaletteSurvey
                         break;
                     }
             }
-
+            FormRel.Dispose();
+            ofd.Dispose();
+            cdGrid.Dispose();
         }
         /// <summary>
         /// Writes the report word-wrapped so no line exceeds 70 characters. A word is appended only
@@ -211,7 +214,7 @@ namespace Quatania.PaletteSurvey
             ArrayList arrayRow = new ArrayList();
 
             char[] separator = { '\r', '\n' };
-            string[] rows = text.Split(separator);
+            string[] rows = text.Replace("\r\n", "\n").Split(separator);
 
             foreach (string row in rows)
             {
@@ -220,7 +223,7 @@ namespace Quatania.PaletteSurvey
                 string tempWord = "";
                 foreach (string word in words)
                 {
-                    if (count + word.Length + 1 > 70)
+                    if (tempWord != "" && count + word.Length + 1 > 70)
                     {
                         arrayRow.Add(tempWord);
                         tempWord = word;

@@ -238,6 +238,10 @@ namespace Quatania.PaletteSurvey
             {
                 components.Dispose();
             }
+            if (disposing)
+            {
+                tt.Dispose();
+            }
             base.Dispose(disposing);
         }
         private void InitializeComponent()

@@ -61,7 +61,7 @@ namespace Quatania.PaletteSurvey
         public static double LeggiScala(string path)
         {
             double result;
-            System.IO.StreamReader streamReader = new System.IO.StreamReader(path);
+            System.IO.StreamReader streamReader = System.IO.File.Exists(path) ? new System.IO.StreamReader(path) : null;
             if (streamReader != null)
             {
                 cdpx_set = streamReader.ReadToEnd();
@@ -73,8 +73,9 @@ namespace Quatania.PaletteSurvey
                 streamReader.ReadLine();
                 streamReader.ReadLine();
                 streamReader.ReadLine();
-                result = Convert.ToDouble(streamReader.ReadLine());
+                string scala = streamReader.ReadLine();
                 streamReader.Close();
+                result = Convert.ToDouble(scala);
             }
             else
             {
@@ -91,9 +92,8 @@ namespace Quatania.PaletteSurvey
         public static void SciviScala(double scala, string path)
         {
             string[] separator = new string[2] { "\r\n", "\n" };
-            // RemoveEmptyEntries drops blank lines, so if the file has blank lines the indexes
-            // below count only the lines that hold text, and the blank lines are not written back.
-            string[] array = cdpx_set.Split(separator, StringSplitOptions.RemoveEmptyEntries);
+            // Blank lines are kept, so the indexes below count the lines as LeggiScala reads them.
+            string[] array = cdpx_set.TrimEnd('\r', '\n').Split(separator, StringSplitOptions.None);
             if (Enumerable.Count(array) < 8)
             {
                 // Returns when the cache has fewer than eight lines, so the file is left
@@ -199,10 +199,10 @@ namespace Quatania.PaletteSurvey
             // Selects every INSERT of block "CD-PX-PUNTO" in the drawing, limited to the plan's
             // PUNTO layer when a plan name is given.
             num = entityUtils.SSGetEntity(cADDatoArrayMgd2, "_X", null, null, cADDatoArrayMgd3);
-            // A zero height returns -1 here, before UnlockCurDoc runs, so the document stays
-            // locked.
+            // A zero height returns -1 here and changes nothing.
             if (ht == 0.0)
             {
+                generalUtils.LockCurDoc(false);
                 return -1;
             }
             foreach (CADDatoArrayMgd.CADDato dato in cADDatoArrayMgd2)

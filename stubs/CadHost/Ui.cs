@@ -16,12 +16,12 @@ namespace CadHost
         const BindingFlags Any = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
 
         /// <summary>
-        /// click T | rclick T [node] | type [T=]text | select T item | key T key | leave T; false
-        /// for any other command.
+        /// click T | dclick T | rclick T [node] | type [T=]text | select T item | key T key | leave T;
+        /// false for any other command.
         /// </summary>
         public static bool Act(string cmd, string arg)
         {
-            if (!new[] { "click", "rclick", "type", "select", "key", "leave" }.Contains(cmd))
+            if (!new[] { "click", "dclick", "rclick", "type", "select", "key", "leave" }.Contains(cmd))
             {
                 return false;
             }
@@ -48,6 +48,10 @@ namespace CadHost
             {
                 case "click":
                     Click(t);
+                    break;
+                case "dclick":
+                    Raise(c, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 2, 1, 1, 0));
+                    Raise(c, "OnMouseDoubleClick", new MouseEventArgs(MouseButtons.Left, 2, 1, 1, 0));
                     break;
                 case "rclick":
                     Rclick(c, rest);
@@ -132,8 +136,8 @@ namespace CadHost
             TreeView tv = c as TreeView;
             if (tv != null)
             {
+                // As in Windows Forms, a right click does not select the node.
                 TreeNode n = Nodes(tv.Nodes).First(x => x.Text == node);
-                tv.SelectedNode = n;
                 Raise(tv, "OnNodeMouseClick", new TreeNodeMouseClickEventArgs(n, MouseButtons.Right, 1, 1, 1));
                 return;
             }
